@@ -29,7 +29,7 @@ public class Enemy2 : MonoBehaviour {
 		{
 			transform.LookAt(player.transform.position);
 			// Movement is per frame, not per second, so speed changes with frame rate.
-			transform.Translate(transform.forward *moveSpeed2/30);
+			transform.Translate(Vector3.forward *moveSpeed2/30);
 		}
 	}
 }
