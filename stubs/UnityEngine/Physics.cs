@@ -89,7 +89,8 @@ namespace UnityEngine {
 			return true;
 		}
 
-		// Moves the bodies, then tells both sides of each pair of boxes that meet, parts or stays met.
+		// Moves the bodies, then tells both sides of each pair of boxes that meet, stay met or part; as in
+		// Unity, a box that is disabled, deactivated or destroyed parts without a message.
 		internal static void Step () {
 			foreach (var body in SceneManager.Live<Rigidbody>())
 				body.transform.position += body.velocity * Time.deltaTime;
@@ -108,7 +109,7 @@ namespace UnityEngine {
 						Send(a, b, "OnTriggerStay", true);
 				}
 			foreach (var (a, b) in contacts)
-				if (!touching.Contains((a, b)) && a && b && (a.isTrigger || b.isTrigger))
+				if (!touching.Contains((a, b)) && colliders.Contains(a) && colliders.Contains(b) && (a.isTrigger || b.isTrigger))
 					Send(a, b, "OnTriggerExit", true);
 			contacts = touching;
 		}
