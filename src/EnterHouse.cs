@@ -27,6 +27,8 @@ public class EnterHouse : MonoBehaviour {
 		// FadeToBlack must be called every frame, because each call moves the fade a step closer.
 		if(fadeToBlack == true)
 			fader.GetComponent<Fader>().FadeToBlack();
+		if(fadeToClear == true)
+			fader.GetComponent<Fader>().FadeToClear();
 	}
 
 	void OnTriggerEnter(Collider other)
