@@ -14,7 +14,6 @@ public abstract class SceneTest : IDisposable {
 	protected SceneTest () {
 		Console.SetError(errors);
 		SceneManager.Clear();
-		Time.unscaledDeltaTime = 0.02f;
 		Display.Enum = 0;
 		Display.Cnum = 0;
 		healthitem.turnTextOn = false;
