@@ -83,7 +83,7 @@ public static int Cnum;
 	}
 
 	//stage one finish
-	if(Cnum ==48&&END1B)
+	if(Cnum >=48&&END1B)
 	{
 		UIEDB = true;
 		UIHEB =false;
@@ -98,7 +98,7 @@ public static int Cnum;
 		Story.text = "You have defeated all the demons in the front yard.\nThe door to your home has been opened where more demons await.";
 	}
 	//stage2 finish
-	if(Cnum ==48&&END2B)
+	if(Cnum >=48&&END2B)
 	{
 		END2.SetActive(true);
 		UIEDB = true;

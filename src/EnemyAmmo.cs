@@ -10,18 +10,17 @@ public class EnemyAmmo : MonoBehaviour {
 	public int damage;
 	public float aliveTime;
 	private Rigidbody thisRigidBody;
-	static AudioSource source;
+	AudioSource source;
 	public AudioClip hurtSound;
 	// Use this for initialization
 	void Start () {
 		Destroy(gameObject,aliveTime);
+		source = gameObject.AddComponent<AudioSource>();
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
-		// A new AudioSource is added every frame, and the static field keeps only the latest one.
-		source = gameObject.AddComponent<AudioSource>();
 	}
 
 	void OnTriggerEnter(Collider other)

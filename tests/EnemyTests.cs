@@ -71,8 +71,12 @@ public class EnemyTests : SceneTest {
 		var ammo = shot.AddComponent<EnemyAmmo>();
 		ammo.damage = 4;
 		ammo.aliveTime = 5;
+		ammo.hurtSound = new AudioClip();
+		// A later shot that a wall removes at once leaves the first its own sound.
+		Mover("Shot", new Vector3(0, 0, -9), Vector3.zero, 1, true).AddComponent<EnemyAmmo>().aliveTime = 5;
 		Run(0.1f);
 		Assert.Equal(96, health.hp);
+		Assert.Equal(new[] { ammo.hurtSound }, shot.GetComponent<AudioSource>().oneShots);
 		Assert.False(ammo);
 		Assert.True(shot);
 		shot.AddComponent<EnemyAmmo>().aliveTime = 5;
@@ -129,7 +133,7 @@ public class EnemyTests : SceneTest {
 		Assert.Equal(1, Display.Cnum);
 	}
 
-	static Enemy2Health Imp () {
+	internal static Enemy2Health Imp () {
 		GameObject imp = Make("Imp", new Vector3(0, 5, 0));
 		var health = imp.AddComponent<Enemy2Health>();
 		health.health = imp.AddComponent<Slider>();

@@ -79,8 +79,12 @@ public class StageTests : SceneTest {
 		Assert.All(second, s => Assert.True(s.canSpawnEnemy));
 		Assert.False(display.START3.activeSelf);
 		Assert.True(display.UIHE.activeSelf);
-		Display.Cnum = 48;
+		// Two demons die in one frame and take the count from 47 past 48.
+		Display.Cnum = 47;
+		Enemy2Health[] pair = { EnemyTests.Imp(), EnemyTests.Imp() };
 		Run(0.02f);
+		pair[0].hp = pair[1].hp = 0;
+		Run(0.04f);
 		Assert.True(display.END2.activeSelf);
 		Assert.StartsWith("Congratulations!", display.Story.text);
 		Assert.Equal(new[] { display.Voice7, display.Voice8 }, display.source.oneShots);
