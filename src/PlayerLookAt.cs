@@ -14,13 +14,13 @@ public class PlayerLookAt : MonoBehaviour
     {
         Ray r = Camera.main.ScreenPointToRay(Input.mousePosition);
         float d = 100;
+        RaycastHit hit;
 
         // Turns only while the player moves and the mouse ray hits something within 100 units.
-        if (PlayerMove.Instance.isNotMoved == false && Physics.Raycast(r, d))
+        if (PlayerMove.Instance.isNotMoved == false && Physics.Raycast(r, out hit, d))
         {
-            // Uses the point at full ray length, not the hit point, flattened to the player's
-            // height.
-            Vector3 mousePos = r.GetPoint(d);
+            // Uses the hit point, flattened to the player's height.
+            Vector3 mousePos = hit.point;
             mousePos.y = transform.position.y;
             Quaternion rotation = Quaternion.LookRotation(mousePos - transform.position);
 

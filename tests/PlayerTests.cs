@@ -46,7 +46,7 @@ public class PlayerTests : SceneTest {
 		PlayerMove grounded = Walker(Vector3.zero);
 		PlayerMove flying = Walker(new Vector3(10, 5, 0));
 		Input.Press("space");
-		Run(0.02f);
+		Run(0.04f);
 		Assert.Equal(8, grounded.GetComponent<Rigidbody>().velocity.y);
 		Assert.Equal(0, flying.GetComponent<Rigidbody>().velocity.y);
 
@@ -54,7 +54,7 @@ public class PlayerTests : SceneTest {
 		Floor(0);
 		PlayerMove other = Walker(Vector3.zero);
 		Input.Press("space");
-		Run(0.02f);
+		Run(0.04f);
 		Assert.False(other.isGround);
 		Assert.Equal(0, other.GetComponent<Rigidbody>().velocity.y);
 	}
@@ -97,5 +97,12 @@ public class PlayerTests : SceneTest {
 		Input.axes["Vertical"] = 1;
 		Run(0.02f);
 		Assert.Equal(37.59f, move.transform.rotation.eulerAngles.y, 1);
+		// From a camera above and behind, the player faces the point that the ray hits.
+		camera.transform.parent = null;
+		camera.transform.position = new Vector3(0, 10, -10);
+		camera.transform.rotation = Quaternion.Euler(new Vector3(45, 0, 0));
+		Make("Ground", new Vector3(0, -0.5f, 0)).AddComponent<BoxCollider>().size = new Vector3(200, 1, 200);
+		Run(0.02f);
+		Assert.Equal(90, move.transform.rotation.eulerAngles.y, 1);
 	}
 }

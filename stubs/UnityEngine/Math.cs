@@ -142,5 +142,6 @@ namespace UnityEngine {
 	}
 
 	public struct RaycastHit {
+		public Vector3 point;
 	}
 }

@@ -50,8 +50,11 @@ namespace UnityEngine {
 		public static Collider[] OverlapSphere (Vector3 position, float radius) =>
 			SceneManager.Live<Collider>().Where(c => Vector3.Distance(position, Closest(c, position)) <= radius).ToArray();
 
-		public static bool Raycast (Ray ray, float maxDistance) =>
-			SceneManager.Live<Collider>().Any(c => Along(c, ray) <= maxDistance);
+		public static bool Raycast (Ray ray, out RaycastHit hitInfo, float maxDistance) {
+			float nearest = SceneManager.Live<Collider>().Select(c => Along(c, ray)).DefaultIfEmpty(float.PositiveInfinity).Min();
+			hitInfo = new RaycastHit { point = ray.GetPoint(nearest) };
+			return nearest <= maxDistance;
+		}
 
 		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) {
 			hitInfo = new RaycastHit();
