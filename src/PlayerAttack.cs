@@ -71,10 +71,11 @@ public class PlayerAttack : MonoBehaviour {
 				delayTimer = 0;
 				ammo --;
 			}
-			else if (ammo<=0)
+			else if (ammo<=0&&delayTimer>delayTime)
 			{
-				// The empty click plays every frame the button is held with no ammo.
+				// The empty click plays once a delay while the button is held with no ammo.
 				source.PlayOneShot(emptySound);
+				delayTimer = 0;
 			}
 		}
 		//right mouse

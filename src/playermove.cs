@@ -22,6 +22,7 @@ public class PlayerMove : MonoBehaviour
 	public static PlayerMove Instance;
     private int pressCount;
     public bool once;
+    bool jump;
     // Use this for initialization
     void Start () {
         // Last started instance becomes the shared reference other scripts read.
@@ -55,6 +56,8 @@ public class PlayerMove : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
+		// A press is kept for the next physics step, as a frame may have none.
+		if (Input.GetKeyDown ("space")) jump = true;
 	}
     void Jump()
     {
@@ -62,10 +65,10 @@ public class PlayerMove : MonoBehaviour
 		RaycastHit raycastHit;
 		// Grounded only if a ray toward groundCheck, no longer than their distance, hits layer 8.
 		isGround = Physics.Raycast (transform.position, (groundCheck.transform.position - transform.position).normalized, out raycastHit, distance, 1 << layer);
-			// GetKeyDown read in FixedUpdate can miss presses between physics steps.
-			if (Input.GetKeyDown ("space") && isGround) 
+			if (jump && isGround) 
 			{
 				GetComponent<Rigidbody>().AddForce(Vector3.up * jumpSpeed, ForceMode.VelocityChange);
 			}
+			jump = false;
     }
 }
