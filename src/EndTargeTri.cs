@@ -8,7 +8,7 @@ public class EndTargeTri : MonoBehaviour {
 	public GameObject Mcamera;		//the camera the load the display manager
 	public GameObject Door;
 	
-	private float time;
+	private float turnSpeed;
 	//rotation rotate yourself
 	
 
@@ -16,12 +16,12 @@ public class EndTargeTri : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		time = 3 + Time.deltaTime;
+		turnSpeed = 3 + Time.deltaTime;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		this.transform.Rotate(Vector3.up *time);
+		this.transform.Rotate(Vector3.up *turnSpeed);
 
 	}
 

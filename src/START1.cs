@@ -9,12 +9,12 @@ public class START1 : MonoBehaviour {
 	public Transform spawnPlace5;
 	public Transform spawnPlace6;
 	public GameObject Mcamera;
-	private float atime;
+	private float turnSpeed;
 
 	// Use this for initialization
 	void Start () {
 
-		atime = 3f + Time.deltaTime;
+		turnSpeed = 3f + Time.deltaTime;
 
 	}
 	
@@ -22,8 +22,8 @@ public class START1 : MonoBehaviour {
 	void Update () {
 
 		// Spin is per frame, not scaled by frame time, so rotation speed changes with frame rate;
-		// atime is fixed once in Start.
-		transform.Rotate (Vector3.up * atime);
+		// turnSpeed is fixed once in Start.
+		transform.Rotate (Vector3.up * turnSpeed);
 
 	}
 

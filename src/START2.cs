@@ -11,17 +11,17 @@ public class START2 : MonoBehaviour {
 	public Transform spawnPlace6;
 	public GameObject Mcamera;
 
-	private float time;
+	private float turnSpeed;
 //rotation rotate yourself
 	// Use this for initialization
 	void Start () {
 		// The turn speed matches the other markers, about 3 degrees per frame.
-		time = 3 + Time.deltaTime;
+		turnSpeed = 3 + Time.deltaTime;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		this.transform.Rotate(Vector3.up *time);
+		this.transform.Rotate(Vector3.up *turnSpeed);
 	}
 
 	/// <summary>

@@ -8,7 +8,7 @@ public class healthitem : MonoBehaviour {
 	//restore 20 soul this time
 	public AudioSource source;
 	public AudioClip health;
-	private float time;
+	private float turnSpeed;
 	public Text healthtext;
 	public float healthtexttime;
 	//design of the text
@@ -17,13 +17,13 @@ public class healthitem : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Spin speed is about 3 degrees per frame; deltaTime at Start adds only a tiny amount.
-		time = 3 + Time.deltaTime;
+		turnSpeed = 3 + Time.deltaTime;
 		
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		this.transform.Rotate(Vector3.up *time);
+		this.transform.Rotate(Vector3.up *turnSpeed);
 		if(turnTextOn == true)
 		{
 			//text 
