@@ -156,10 +156,10 @@ public class BallJump : MonoBehaviour {
 	//to detect ground
 	public bool DetectHitPos()
 	{
-		foreach(Collider cal in hits)
+		foreach(Collider hit in hits)
 		{
 			// Only colliders tagged "Floor" count as ground.
-			if(cal.gameObject.tag =="Floor")
+			if(hit.gameObject.tag =="Floor")
 			{
 				return true;
 			}

@@ -17,10 +17,10 @@ public bool isfollowing;
 		{
 			// Once set, isfollowing stays true, so all balls are searched every frame from then
 			// on.
-			GameObject[] ball1 = GameObject.FindGameObjectsWithTag("ball");
-			foreach (GameObject a in ball1)
+			GameObject[] balls = GameObject.FindGameObjectsWithTag("ball");
+			foreach (GameObject ball in balls)
 			{
-				a.GetComponent<BallJump>().isFollow = true;
+				ball.GetComponent<BallJump>().isFollow = true;
 			}
 		}
 	}

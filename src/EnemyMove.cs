@@ -96,11 +96,10 @@ public class EnemyMove : MonoBehaviour {
 		else{
 			if(player != null)
 			{
-			Vector3 Tplayer;
 			// The target keeps this enemy's height so LookAt turns it only around the vertical
 			// axis.
-			Tplayer = new Vector3(player.transform.position.x, this.transform.position.y, player.transform.position.z);
-			transform.LookAt(Tplayer);
+			Vector3 target = new Vector3(player.transform.position.x, this.transform.position.y, player.transform.position.z);
+			transform.LookAt(target);
 			GetComponent<Rigidbody>().AddForce(forward*  moveSpeed1/30,ForceMode.VelocityChange);
 			}
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PassBackYard : MonoBehaviour {
 	public GameObject[] doors;
-	private int n; 
+	private int destroyedDoors; 
 
 	// Use this for initialization
 	void Start () 
@@ -13,10 +13,9 @@ public class PassBackYard : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// n must be reset each frame because CountDoors adds to it rather than recounting.
-		n = 0 ;
-		 bool m = CountDoors ();
-		 if(m == true)
+		// destroyedDoors must be reset each frame because CountDoors adds to it rather than recounting.
+		destroyedDoors = 0 ;
+		 if(CountDoors ())
 		 {
 				Destroy(gameObject);
 		 }
@@ -27,11 +26,11 @@ public class PassBackYard : MonoBehaviour {
 		{
 			if (doors[i] == null)
 			{
-				n++;
+				destroyedDoors++;
 			}
 		}
         // True only when every door is destroyed; an empty array destroys this object immediately.
-        if (n >= doors.Length)
+        if (destroyedDoors >= doors.Length)
         {
 		 return true;
         }

@@ -15,7 +15,7 @@ public class PlayerAttack : MonoBehaviour {
 	public float ammo;
 	public float reloadTime;
 	public Transform gunPosition;
-	bool can;
+	bool canRefill;
 	bool reloading;
 	public float delayTime;
 	float delayTimer;
@@ -24,7 +24,7 @@ public class PlayerAttack : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		can = false;
+		canRefill = false;
 		// Ammo starts at 100, which is the scale the bar and the refill limit expect.
 		ammo = 100;
 	}
@@ -46,15 +46,15 @@ public class PlayerAttack : MonoBehaviour {
 		// rate and the value can go slightly past 100.
 		if(ammo<=100)
 		{
-			can= true;
-			if(can)
+			canRefill= true;
+			if(canRefill)
 			{
 				ammo += 0.05f;
 			}
 		}
 		else if(ammo>=100)
 			{
-				can = false;
+				canRefill = false;
 			}
 	}
 	
@@ -79,7 +79,7 @@ public class PlayerAttack : MonoBehaviour {
 			}
 		}
 		//right mouse
-		if(Input.GetMouseButton(1)&& can)
+		if(Input.GetMouseButton(1)&& canRefill)
 		{
 			ammo +=0.2f;
 			reloading = true;	

@@ -28,10 +28,10 @@ public class PlayerHealth1 : MonoBehaviour {
 		HealthUI.transform.localScale = new Vector2(hp/100 * 0.381749f,0.381749f);
 		// Death is checked before the low-health sound so a respawned player at 100 skips it.
 		dead ();
-		heath ();
+		warnLowHealth ();
 		Alive.text = "LIVES: " + lives;
 	}
-	void heath()
+	void warnLowHealth()
 	{
 		if(hp <= 20)
 		{

@@ -12,12 +12,12 @@ public class PlayerLookAt : MonoBehaviour
 
     void Update()
     {
-        Ray r = Camera.main.ScreenPointToRay(Input.mousePosition);
-        float d = 100;
+        Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+        float distance = 100;
         RaycastHit hit;
 
         // Turns only while the player moves and the mouse ray hits something within 100 units.
-        if (PlayerMove.Instance.isNotMoved == false && Physics.Raycast(r, out hit, d))
+        if (PlayerMove.Instance.isNotMoved == false && Physics.Raycast(ray, out hit, distance))
         {
             // Uses the hit point, flattened to the player's height.
             Vector3 mousePos = hit.point;

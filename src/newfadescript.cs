@@ -8,14 +8,14 @@ public class newfadescript : MonoBehaviour {
 	public AudioClip play;
 	public AudioSource source;
 	
-	public void LoadNextLevel(string Main)
+	public void LoadNextLevel(string sceneName)
 	{	source.PlayOneShot(play);
 		// The parameter is ignored; the scene loaded is always "Main".
 		StartCoroutine(LevelLoad("Main"));
 
 	}
 
-	IEnumerator LevelLoad(string Main)
+	IEnumerator LevelLoad(string sceneName)
 	{
 		yield return new WaitForSeconds(1);
 
