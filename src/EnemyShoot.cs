@@ -27,13 +27,13 @@ public class EnemyShoot : MonoBehaviour {
 		timer +=Time.deltaTime;
 		if(isSpot)
 		{
-			if(timer>(shootDelay))
+			if(timer>shootDelay)
 			{
 				
 					GameObject ammo = Instantiate(ammoPrefab,shootPoint.position,shootPoint.rotation) as GameObject;
 					// Bullets go opposite to the second child's forward, so that child must face
 					// away from the aim.
-					ammo.GetComponent<Rigidbody>().velocity = -transform.GetChild(1).forward*speed;;
+					ammo.GetComponent<Rigidbody>().velocity = -transform.GetChild(1).forward*speed;
 				timer = 0;
 
 			}

@@ -5,9 +5,7 @@ using UnityEngine;
 /// </summary>
 public class EnterHouse : MonoBehaviour {
 
-	public GameObject 
-
-	fader;
+	public GameObject fader;
 	public bool fadeToBlack;
 	public bool fadeToClear;
 	public bool createTheHouse;

@@ -19,7 +19,7 @@ public class Kitchen : MonoBehaviour {
 		{
 			hostage.GetComponent<Hostage>().isSaved = true;
 		}
-		else if((enemies[count]) == null)
+		else if(enemies[count] == null)
 		{
 			count ++;
 		}

@@ -46,7 +46,7 @@ public class levelmusic : MonoBehaviour {
 			turnOnCollider+=Time.deltaTime;
 			if(turnOnCollider > 3)
 			{
-				(gameObject.GetComponent<Collider>()).enabled = true;
+				gameObject.GetComponent<Collider>().enabled = true;
 				turnOffCollider=false;
 				turnOnCollider=0;
 			}
@@ -88,7 +88,7 @@ public class levelmusic : MonoBehaviour {
 			isInside = !isInside;
 			turnOnSound = true;
 	//to avoid enter and go back again, no change
-			(gameObject.GetComponent<Collider>()).enabled = false;
+			gameObject.GetComponent<Collider>().enabled = false;
 			turnOffCollider = true;
 		}
 
