@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 14 and 15: balls and damage numbers.
+// Balls and damage numbers.
 public class BallTests : SceneTest {
 	static BallJump Ball (Vector3 position) {
 		GameObject ball = Make("Ball", position, "ball");

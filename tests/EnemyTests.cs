@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 6 and 7: demons that hunt, their deaths and counts.
+// Demons that hunt, their deaths and counts.
 public class EnemyTests : SceneTest {
 	static EnemyMove Hunter (Vector3 position, float range) {
 		GameObject demon = Make("Demon", position, "Enemy1");

@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 9: the player's health and the health item.
+// The player's health and the health item.
 public class HealthTests : SceneTest {
 	[Fact]
 	public void PlayerRespawnsWithALifeLessThenAsksForGameOver () {

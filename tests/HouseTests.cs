@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 10: into the house.
+// Into the house.
 public class HouseTests : SceneTest {
 	static MouseLook Look (GameObject owner, GameObject head) {
 		var look = owner.AddComponent<MouseLook>();

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 11: the hostage.
+// The hostage.
 public class KitchenTests : SceneTest {
 	[Fact]
 	public void Door1ShutsBehindThePlayerAndGoesOnceTheKitchenIsEmpty () {

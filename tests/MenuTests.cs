@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 1: menu and scene changes.
+// Menu and scene changes.
 public class MenuTests : SceneTest {
 	[Fact]
 	public void ButtonsAndFadeAskForTheirScenes () {

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 2 and 3: moving, jumping and looking.
+// Moving, jumping and looking.
 public class PlayerTests : SceneTest {
 	static PlayerMove Walker (Vector3 position) {
 		GameObject player = Make("Player", position, "Player");
@@ -47,7 +47,7 @@ public class PlayerTests : SceneTest {
 		PlayerMove flying = Walker(new Vector3(10, 5, 0));
 		Input.Press("space");
 		Run(0.04f);
-		Assert.Equal(8, grounded.GetComponent<Rigidbody>().velocity.y);
+		Assert.Equal(grounded.jumpSpeed, grounded.GetComponent<Rigidbody>().velocity.y);
 		Assert.Equal(0, flying.GetComponent<Rigidbody>().velocity.y);
 
 		SceneManager.Clear();

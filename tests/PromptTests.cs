@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 12 and 13: pause and prompts.
+// Pause and prompts.
 public class PromptTests : SceneTest {
 	[Fact]
 	public void EscapeStopsTimeAndShowsThePauseCanvasThenRestartsIt () {

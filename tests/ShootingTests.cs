@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 4 and 5: shooting and bullets.
+// Shooting and bullets.
 public class ShootingTests : SceneTest {
 	static PlayerAttack Gunner () {
 		GameObject player = Make("Player");

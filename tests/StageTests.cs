@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 8: the stages.
+// The stages.
 public class StageTests : SceneTest {
 	// Six spawners on the marker's fields, set as the scene sets them.
 	static spawnEnemy[] Spawners (MonoBehaviour marker, GameObject camera) {
